@@ -37,7 +37,7 @@ public static class Pressure
 
     public static double GetSpeedMs(double staticPressure, double totalPressure)
     {
-        if (Math.Abs(totalPressure - staticPressure) < 0.05)
+        if (totalPressure - staticPressure < 0.05)
             return 0;
         else
         return (340.2940934837872 * Math.Sqrt(5 * (Math.Pow((totalPressure - staticPressure) / staticPressure + 1, 0.2857142857142857) - 1)));
