@@ -11,7 +11,7 @@ using Xunit;
 // The jobs, through MainController as the start lays it out and calls it
 public class PanelTests : IDisposable
 {
-    const string Packet = "time=12.5\r\nairspeed={0}\r\naltitude={1}\r\nvario=2.5\r\nevario=-1\r\nnettovario=0\r\nintegrator=0\r\ncompass=350\r\nslipball=0.05\r\nturnrate={2}\r\n";
+    const string Packet = "time=12.5\r\nairspeed={0}\r\naltitude={1}\r\nvario=2.5\r\nevario=-1\r\nnettovario=0\r\nintegrator=0\r\ncompass=350\r\nslipball=0.05\r\nturnrate=0.1\r\n";
     const string Turned = "AirSpeed=-129.6 AltiShortNeedle=-44.4 AltiLongNeedle=-84.2 VarioNeedle=-140.0 Vario30=-100.0 EVarioNeedle=-66.0 TurnNeedle=11.3 TurnIndicatorBall=8.6 CompassScale=-0.2";
 
     readonly Panel panel = new Panel();
@@ -21,6 +21,7 @@ public class PanelTests : IDisposable
 
     public PanelTests()
     {
+        client.Client.ReceiveTimeout = 5000; // a Status that is never answered fails the test
         panel.Call("Awake");
         panel.Call("Start");
     }
@@ -39,7 +40,7 @@ public class PanelTests : IDisposable
 
     void SendPacket(double airspeed, double altitude)
     {
-        Send(condorPort, string.Format(Packet, airspeed, altitude, 0.1));
+        Send(condorPort, string.Format(Packet, airspeed, altitude));
     }
 
     // Runs frames until the needles show something new
@@ -91,7 +92,7 @@ public class PanelTests : IDisposable
     [Fact]
     public void CondorPacketTurnsEveryNeedleAndOneMissingAFieldIsSkipped()
     {
-        var missingTurnrate = string.Format(Packet, 20, 500, 0.1);
+        var missingTurnrate = string.Format(Packet, 20, 500);
         Send(condorPort, missingTurnrate.Substring(0, missingTurnrate.IndexOf("turnrate")));
         SendPacket(30, 1234);
 
