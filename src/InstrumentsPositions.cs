@@ -1,33 +1,34 @@
 using UnityEngine;
+using System.Globalization;
 
 public class InstrumentsPositions {
-    float CompassPositionX = float.Parse(IniLoader.IniReadValue("Compass", "positionx"));
-    float CompassPositionY = float.Parse(IniLoader.IniReadValue("Compass", "positiony"));
-    float CompassScale = float.Parse(IniLoader.IniReadValue("Compass", "scale"));
+    float CompassPositionX = float.Parse(IniLoader.IniReadValue("Compass", "positionx"), CultureInfo.InvariantCulture);
+    float CompassPositionY = float.Parse(IniLoader.IniReadValue("Compass", "positiony"), CultureInfo.InvariantCulture);
+    float CompassScale = float.Parse(IniLoader.IniReadValue("Compass", "scale"), CultureInfo.InvariantCulture);
 
-    float VarioPositionX = float.Parse(IniLoader.IniReadValue("Vario", "positionx"));
-    float VarioPositionY = float.Parse(IniLoader.IniReadValue("Vario", "positiony"));
-    float VarioScale = float.Parse(IniLoader.IniReadValue("Vario", "scale"));
+    float VarioPositionX = float.Parse(IniLoader.IniReadValue("Vario", "positionx"), CultureInfo.InvariantCulture);
+    float VarioPositionY = float.Parse(IniLoader.IniReadValue("Vario", "positiony"), CultureInfo.InvariantCulture);
+    float VarioScale = float.Parse(IniLoader.IniReadValue("Vario", "scale"), CultureInfo.InvariantCulture);
 
-    float TurnNSlipIndicatorPositionX = float.Parse(IniLoader.IniReadValue("TurnNSlipIndicator", "positionx"));
-    float TurnNSlipIndicatorPositionY = float.Parse(IniLoader.IniReadValue("TurnNSlipIndicator", "positiony"));
-    float TurnNSlipIndicatorScale = float.Parse(IniLoader.IniReadValue("TurnNSlipIndicator", "scale"));
+    float TurnNSlipIndicatorPositionX = float.Parse(IniLoader.IniReadValue("TurnNSlipIndicator", "positionx"), CultureInfo.InvariantCulture);
+    float TurnNSlipIndicatorPositionY = float.Parse(IniLoader.IniReadValue("TurnNSlipIndicator", "positiony"), CultureInfo.InvariantCulture);
+    float TurnNSlipIndicatorScale = float.Parse(IniLoader.IniReadValue("TurnNSlipIndicator", "scale"), CultureInfo.InvariantCulture);
 
-    float AltimeterPositionX = float.Parse(IniLoader.IniReadValue("Altimeter", "positionx"));
-    float AltimeterPositionY = float.Parse(IniLoader.IniReadValue("Altimeter", "positiony"));
-    float AltimeterScale = float.Parse(IniLoader.IniReadValue("Altimeter", "scale"));
+    float AltimeterPositionX = float.Parse(IniLoader.IniReadValue("Altimeter", "positionx"), CultureInfo.InvariantCulture);
+    float AltimeterPositionY = float.Parse(IniLoader.IniReadValue("Altimeter", "positiony"), CultureInfo.InvariantCulture);
+    float AltimeterScale = float.Parse(IniLoader.IniReadValue("Altimeter", "scale"), CultureInfo.InvariantCulture);
 
-    float Vario30PositionX = float.Parse(IniLoader.IniReadValue("Vario30", "positionx"));
-    float Vario30PositionY = float.Parse(IniLoader.IniReadValue("Vario30", "positiony"));
-    float Vario30Scale = float.Parse(IniLoader.IniReadValue("Vario30", "scale"));
+    float Vario30PositionX = float.Parse(IniLoader.IniReadValue("Vario30", "positionx"), CultureInfo.InvariantCulture);
+    float Vario30PositionY = float.Parse(IniLoader.IniReadValue("Vario30", "positiony"), CultureInfo.InvariantCulture);
+    float Vario30Scale = float.Parse(IniLoader.IniReadValue("Vario30", "scale"), CultureInfo.InvariantCulture);
 
-    float SpeedmeterPositionX = float.Parse(IniLoader.IniReadValue("Speedmeter", "positionx"));
-    float SpeedmeterPositionY = float.Parse(IniLoader.IniReadValue("Speedmeter", "positiony"));
-    float SpeedmeterScale = float.Parse(IniLoader.IniReadValue("Speedmeter", "scale"));
+    float SpeedmeterPositionX = float.Parse(IniLoader.IniReadValue("Speedmeter", "positionx"), CultureInfo.InvariantCulture);
+    float SpeedmeterPositionY = float.Parse(IniLoader.IniReadValue("Speedmeter", "positiony"), CultureInfo.InvariantCulture);
+    float SpeedmeterScale = float.Parse(IniLoader.IniReadValue("Speedmeter", "scale"), CultureInfo.InvariantCulture);
 
-    float EvarioPositionX = float.Parse(IniLoader.IniReadValue("Evario", "positionx"));
-    float EvarioPositionY = float.Parse(IniLoader.IniReadValue("Evario", "positiony"));
-    float EvarioScale = float.Parse(IniLoader.IniReadValue("Evario", "scale"));
+    float EvarioPositionX = float.Parse(IniLoader.IniReadValue("Evario", "positionx"), CultureInfo.InvariantCulture);
+    float EvarioPositionY = float.Parse(IniLoader.IniReadValue("Evario", "positiony"), CultureInfo.InvariantCulture);
+    float EvarioScale = float.Parse(IniLoader.IniReadValue("Evario", "scale"), CultureInfo.InvariantCulture);
 
     public Vector3 CompassPosition
     {

@@ -9,6 +9,7 @@ using UnityEngine.UI;
 
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 
 public class MainController : MonoBehaviour
 {
@@ -298,7 +299,7 @@ public class MainController : MonoBehaviour
         value = 0;
         if (index < 0 || index >= lines.Length) return false;
         string[] parts = lines[index].Split(new Char[] { '=' });
-        return parts.Length > 1 && Double.TryParse(parts[1], out value);
+        return parts.Length > 1 && Double.TryParse(parts[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value);
     }
 
     void instrumentsFailureTranslater()

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -30,6 +31,7 @@ public class PanelTests : IDisposable
     {
         panel.Call("OnApplicationQuit");
         client.Close();
+        CultureInfo.DefaultThreadCurrentCulture = null;
     }
 
     void Send(int port, string text)
@@ -80,13 +82,18 @@ public class PanelTests : IDisposable
         foreach (var tag in Panel.Tags)
         {
             var transform = panel.Instruments[tag].transform;
-            var scale = float.Parse(IniLoader.IniReadValue(tag, "scale"));
-            Assert.Equal(float.Parse(IniLoader.IniReadValue(tag, "positionx")), transform.position.x);
-            Assert.Equal(float.Parse(IniLoader.IniReadValue(tag, "positiony")), transform.position.y);
+            var scale = float.Parse(IniLoader.IniReadValue(tag, "scale"), CultureInfo.InvariantCulture);
+            Assert.Equal(float.Parse(IniLoader.IniReadValue(tag, "positionx"), CultureInfo.InvariantCulture), transform.position.x);
+            Assert.Equal(float.Parse(IniLoader.IniReadValue(tag, "positiony"), CultureInfo.InvariantCulture), transform.position.y);
             Assert.Equal(scale, transform.localScale.x);
             Assert.Equal(scale, transform.localScale.y);
         }
         Assert.Equal("AirSpeed=0.0 AltiShortNeedle=0.0 AltiLongNeedle=0.0 VarioNeedle=-90.0 Vario30=-90.0 EVarioNeedle=-90.0 TurnNeedle=0.0 TurnIndicatorBall=0.0 CompassScale=-0.1", panel.Show());
+
+        CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE"); // settings.ini's dot decimals on a comma-decimal locale
+        var compass = new InstrumentsPositions();
+        Assert.Equal(panel.Instruments["Compass"].transform.position.y, compass.CompassPosition.y);
+        Assert.Equal(panel.Instruments["Compass"].transform.localScale.x, compass.CompassScaleVector.x);
     }
 
     [Fact]
@@ -97,6 +104,10 @@ public class PanelTests : IDisposable
         SendPacket(30, 1234);
 
         Assert.Equal(Turned, NextShown());
+
+        CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE"); // Condor's dot decimals on a comma-decimal locale
+        SendPacket(40, 1500);
+        Assert.Equal("AirSpeed=-172.8 AltiShortNeedle=-54.0 AltiLongNeedle=-180.0 VarioNeedle=-140.0 Vario30=-100.0 EVarioNeedle=-66.0 TurnNeedle=14.8 TurnIndicatorBall=8.6 CompassScale=-0.2", NextShown());
     }
 
     [Fact]
