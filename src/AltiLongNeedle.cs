@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class AltiLongNeedle : MonoBehaviour {
 
-	private float kmToDegrees(double meter) {
+	private float metersToDegrees(double meter) {
 		return (float)(0.36 * (meter % 1000));
 	}
 
 	public void UpdateNeedle(double meter) {
-		transform.eulerAngles = new Vector3(0.0f,0.0f, - 1 * kmToDegrees (meter));
+		transform.eulerAngles = new Vector3(0.0f,0.0f, - 1 * metersToDegrees (meter));
 	}
 
 }

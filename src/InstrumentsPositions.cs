@@ -62,7 +62,7 @@ public class InstrumentsPositions {
         }
     }
 
-    public Vector3 TurnNSlipIndicatoPosition
+    public Vector3 TurnNSlipIndicatorPosition
     {
         get
         {

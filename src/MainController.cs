@@ -28,7 +28,7 @@ public class MainController : MonoBehaviour
 
     public Text airspeedText;
 
-    Queue pQueue = Queue.Synchronized(new Queue());
+    Queue flightParametersQueue = Queue.Synchronized(new Queue());
     Queue instrumentsFailureQueue = Queue.Synchronized(new Queue());
 
     AirSpeed airSpeed;
@@ -91,7 +91,7 @@ public class MainController : MonoBehaviour
 
         compass.transform.position = instrumentsPositions.CompassPosition;
         vario.transform.position = instrumentsPositions.VarioPosition;
-        turnNSlipIndicator.transform.position = instrumentsPositions.TurnNSlipIndicatoPosition;
+        turnNSlipIndicator.transform.position = instrumentsPositions.TurnNSlipIndicatorPosition;
         altimeter.transform.position = instrumentsPositions.AltimeterPosition;
         vario30.transform.position = instrumentsPositions.Vario30Position;
         speedmeter.transform.position = instrumentsPositions.SpeedmeterPosition;
@@ -175,11 +175,11 @@ public class MainController : MonoBehaviour
             }
         }
 
-        lock (pQueue.SyncRoot)
+        lock (flightParametersQueue.SyncRoot)
         {
-            if (pQueue.Count > 0)
+            if (flightParametersQueue.Count > 0)
             {
-                fp = (FlightParameters)pQueue.Dequeue();
+                fp = (FlightParameters)flightParametersQueue.Dequeue();
 
                 vario30Needle.UpdateVarioSpeed((float)fp.vario);
 
@@ -290,7 +290,7 @@ public class MainController : MonoBehaviour
                 continue;
             }
             
-            pQueue.Enqueue(fp);
+            flightParametersQueue.Enqueue(fp);
         }
     }
 
