@@ -7,7 +7,7 @@ public class AirSpeed : MonoBehaviour {
 	private float speedToDegrees(double speed) {
 		var kmh = speed * 3.6;
 		if (kmh > 250) {
-			return (float)300;
+			return 300f;
 		}
 		return (float)(kmh * 1.2);
 	}

@@ -12,16 +12,16 @@ public class Vario30 : MonoBehaviour {
 			angle = angle < 0 ? angle + 360 : angle;
 			return (float)angle;
 		} else if (speed > 30) {
-			return (float)210;
+			return 210f;
 		} else if (speed < -30) {
-			return (float)330;
+			return 330f;
 		} else {
-			return (float)90;
+			return 90f;
 		}
 	}
 
 	public void SetToDefaultPosition() {
-		transform.eulerAngles = new Vector3 (0.0f, 0.0f, -1 * (float)90);
+		transform.eulerAngles = new Vector3 (0.0f, 0.0f, -90f);
 	}
 
 	public void UpdateVarioSpeed(float speed) {

@@ -7,14 +7,12 @@ public class VarioNeedle : MonoBehaviour
     {
         if(speed >= 0 && speed <= 5.5) //If the speed is between 0 and 5.5 m/s up
         {
-            double newSpeed = speed;
-            return (float)(90+newSpeed*20); //returns a value between 90 and 200 degrees
+            return (float)(90+speed*20); //returns a value between 90 and 200 degrees
         }
             
         if(speed < 0 && speed >= -5.5) //If the speed is down in the bounds of 0 to -5.5 m/s
         {
-            double newSpeed = speed;
-            double result = 90+newSpeed*20;
+            double result = 90+speed*20;
             if(result < 0) 
                 result += 360;
                 
