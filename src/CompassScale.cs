@@ -33,7 +33,7 @@ public class CompassScale : MonoBehaviour
         {
             return (360 - currentHeading + newHeading);
         }
-        Debug.Log(string.Format("not found"));
+        Debug.Log("not found");
         return 0;
     }
 

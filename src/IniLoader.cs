@@ -51,9 +51,7 @@ public class IniLoader
         }
         else
         {
-            {
-                Debug.Log(string.Format("Could not find file {0}", configIni));
-            };
+            Debug.Log(string.Format("Could not find file {0}", configIni));
         }
 
         return true;

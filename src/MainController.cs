@@ -208,7 +208,7 @@ public class MainController : MonoBehaviour
                         }
                         speed = Pressure.GetSpeedMs(static_pressure, insFailure.PitotFrozenTotal);
                     }
-                    airSpeed.UpdateSpeed((float)speed);
+                    airSpeed.UpdateSpeed(speed);
                 } else {
                     
                     if (insFailure.StaticFailed) {
@@ -311,14 +311,13 @@ public class MainController : MonoBehaviour
                 string action = "";
                 try
                 {
-                    Byte[] receiveBytes = new byte[0];
-                    receiveBytes = instrumentsFailureClient.Receive(ref instrumentsFailureEndpoint);
+                    Byte[] receiveBytes = instrumentsFailureClient.Receive(ref instrumentsFailureEndpoint);
                     action = Encoding.ASCII.GetString(receiveBytes);
                     if (action.StartsWith("Status", StringComparison.OrdinalIgnoreCase))
                     {
                         var status = string.Format("{0};{1};{2}",
-                            insFailure.PitotDrainFailed.ToString(),
-                            insFailure.PitotRamFailed.ToString(),
+                            insFailure.PitotDrainFailed,
+                            insFailure.PitotRamFailed,
                             insFailure.StaticFailed);
                         var statusBytes = Encoding.ASCII.GetBytes(status);
                         instrumentsFailureClient.Send(statusBytes, statusBytes.Length, instrumentsFailureEndpoint);

@@ -45,7 +45,6 @@ public static class Pressure
 
     public static double GetAltitudeByStaticPressure(double staticPressure)
     {
-        double ret = (temperature * ((1/Math.Pow(staticPressure / staticAirPressureSL, -1 / 5.255876113278518)) - 1)) / tempPerMeter;
-        return ret;
+        return (temperature * ((1/Math.Pow(staticPressure / staticAirPressureSL, -1 / 5.255876113278518)) - 1)) / tempPerMeter;
     }
 }

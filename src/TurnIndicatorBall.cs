@@ -3,8 +3,7 @@ using UnityEngine;
 public class TurnIndicatorBall : MonoBehaviour {
 	
 	public void UpdateBall (double angle) {
-		float staticangle;
-		staticangle = (float)(angle*180/Mathf.PI*3);
+		float staticangle = (float)(angle*180/Mathf.PI*3);
 		if (Mathf.Abs(staticangle) > 12.5)
 		{
 			if (staticangle > 12.5)
